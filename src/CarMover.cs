@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class CarMover : MonoBehaviour {
+    private Rigidbody rig;
+    public float speed;
+    public bool right=true;
+    private GameObject fitherthing;
+	// Use this for initialization
+	void Start () {
+        rig = GetComponent<Rigidbody>();
+        fitherthing = GameObject.Find("carpoint");
+        // Cars are parented under the carpoint object, so Start fails if it is absent.
+        transform.parent = fitherthing.transform;
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        if(right==true)
+        {
+            // Moves a fixed amount each frame with no deltaTime, so the speed depends on frame
+            // rate.
+            transform.Translate(transform.right*speed);
+        }
+        if(right==false)
+        {
+            transform.Translate(transform.right * -speed);
+        }
+	}
+    void OnTriggerEnter(Collider other)
+    {
+        if(other.name=="xiaxing")
+        {
+            right = true;
+        }
+        if(other.name=="shangxing")
+        {
+            right = false;
+        }
+        // A trigger tagged Finish removes the car.
+        if(other.tag=="Finish")
+        {
+            Destroy(gameObject);
+        }
+    }
+}

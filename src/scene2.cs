@@ -1,0 +1,72 @@
+using UnityEngine;
+public class scene2 : MonoBehaviour
+{
+    private SpriteRenderer self;
+    public bool roomtrue;
+    public bool dark;
+    public playeritem2 player;
+    private void Start()
+    {
+        player = GameObject.FindWithTag("Player").GetComponent<playeritem2>();
+        self = GetComponent<SpriteRenderer>();
+        self.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 0f);
+    }
+    void Update()
+    {
+        Roomtrue();
+    }
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            roomtrue = true;
+        }
+        if (dark == true && other.gameObject.tag == "Player")
+        {
+            player.dark = true;
+        }
+    }
+    private void OnTriggerExit(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            roomtrue = false;
+        }
+        if (dark == true && other.gameObject.tag == "Player")
+        {
+            player.dark = false;
+        }
+    }
+    private void OnTriggerStay(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            roomtrue = true;
+        }
+        if (dark == true && other.gameObject.tag == "Player")
+        {
+            player.dark = true;
+        }
+    }
+    void Roomtrue()
+    {
+        if (roomtrue == true)
+        {
+            Renderer[] thing = GetComponentsInChildren<Renderer>(true);
+            foreach (Renderer R in thing)
+            {
+                R.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 1f);
+            }
+            self.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 1f);
+        }
+        if (roomtrue == false)
+        {
+            Renderer[] thing = GetComponentsInChildren<Renderer>(true);
+            foreach (Renderer R in thing)
+            {
+                R.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 0f);
+            }
+            self.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 0f);
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+public class someinstantiate : MonoBehaviour
+{
+    public bool onetime;
+    public bool ispress;
+    public bool pressU;
+    public bool pressI;
+    public GameObject some;
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+
+    private void OnTriggerStay(Collider other)
+    {
+        if (ispress == false)
+        {
+            Instantiate(some, transform.position, Quaternion.identity);
+        }
+        else if (ispress == true)
+        {
+            if (pressI == true && Input.GetKeyDown(KeyCode.I))
+            {
+                Instantiate(some, transform.position, Quaternion.identity);
+            }
+            if (pressU == true && Input.GetKeyDown(KeyCode.U))
+            {
+                Instantiate(some, transform.position, Quaternion.identity);
+            }
+        }
+
+        if (onetime == true) { Destroy(gameObject); }
+    }
+}
