@@ -10,7 +10,7 @@ public class story2o1 : MonoBehaviour
     public bool ready;
     public player2 player;
     public GameObject black;
-    public flyto CarMover;
+    public CarMover CarMover;
     public AudioSource CarVoice;
     public bool timetrue;
     public float totime;

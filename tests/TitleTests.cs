@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using static Scenes;
+
+public class TitleTests
+{
+    [Fact]
+    public void Door1OpensWithUseAndUpStartsANewGame()
+    {
+        Fresh("title");
+        PlayerPrefs.SetInt("o1", 1);
+        GameObject hero = Make("playerother", tag: "Player");
+        hero.Add<playerdead>(p => p.adpic = Make("adpic"));
+        GameObject door = Make("door1", collider: true);
+        stratdoor d = door.Add<stratdoor>(s => { s.close = Make("close"); s.open = Make("open"); });
+        Host.Frame();
+        Host.Frame("u");
+        Assert.True(d.open.activeSelf);
+        Assert.False(d.close.activeSelf);
+        Host.Frame("w");
+        Assert.Equal("loading", SceneManager.GetActiveScene().name);
+        Assert.Equal("1", Globe.loadName);
+        Assert.Equal(0, PlayerPrefs.GetInt("o1"));
+    }
+}
