@@ -145,13 +145,12 @@ public class player : MonoBehaviour
 	void Clothes ()
 	{
 
-		// Every slot is given cone, so the five toggles always get the same value. It is also read
-		// before the index is applied, so a change shows one frame late.
+		// The flags are read before the index is applied, so a change shows one frame late.
 		clothing1.ChooseClothes (cone);
-		clothing2.ChooseClothes (cone);
-		clothing3.ChooseClothes (cone);
-		clothing4.ChooseClothes (cone);
-		clothing5.ChooseClothes (cone);
+		clothing2.ChooseClothes (ctwo);
+		clothing3.ChooseClothes (cthree);
+		clothing4.ChooseClothes (cfour);
+		clothing5.ChooseClothes (cfive);
 
 		// Indexes 4 and above leave the flags as they were.
 		if (clothingIndex == 0) {
@@ -267,7 +266,7 @@ public class player : MonoBehaviour
 		// sets flags and never clears them.
 		if (Input.touchCount > 1) {
 			if (Input.GetTouch (1).phase == TouchPhase.Moved || Input.GetTouch (1).phase == TouchPhase.Began
-			    || Input.GetTouch (0).phase == TouchPhase.Stationary) {
+			    || Input.GetTouch (1).phase == TouchPhase.Stationary) {
 				Ray ray = Camera1.ScreenPointToRay (Input.GetTouch (1).position);
 				RaycastHit hit;
 				if (Physics.Raycast (ray, out hit)) {

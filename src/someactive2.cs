@@ -47,10 +47,10 @@ public class someactive2 : MonoBehaviour
 					itactive = true;
 				}
 
-				if (Input.GetKeyDown (KeyCode.I) && itactive && !loop && ready || player .usePressed && itactive && loop) {
+				if (Input.GetKeyDown (KeyCode.I) && itactive && !loop && ready || player .usePressed && itactive && !loop && ready) {
 					ready = false ;
 					itactive = false;
-				} else if (Input.GetKeyDown (KeyCode.I) && !itactive && !loop && ready || player .usePressed && !itactive && loop) {
+				} else if (Input.GetKeyDown (KeyCode.I) && !itactive && !loop && ready || player .usePressed && !itactive && !loop && ready) {
 					ready = false;
 					itactive = true;
 				}
