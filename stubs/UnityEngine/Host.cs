@@ -71,7 +71,7 @@ namespace UnityEngine
             List<MonoBehaviour> waiting;
             while ((waiting = Live<MonoBehaviour>().Where(s => !s.started).ToList()).Count > 0)
             {
-                foreach (MonoBehaviour script in waiting)
+                foreach (MonoBehaviour script in waiting.Where(s => s.gameObject.activeInHierarchy))
                 {
                     script.started = true;
                     Send(script, "Start");
