@@ -35,6 +35,7 @@ public class StoryTests
         Fresh();
         playeritem2 hero = Hero();
         player2 p = hero.GetComponent<player2>();
+        hero.GetComponent<Rigidbody>().drag = 10;
         GameObject g0 = Make("g0"), g1 = Make("g1"), g2 = Make("g2"), gun = Make("qiang");
         story2o3 s = Make("storyCPC_0", 1.5f, 0, collider: true).Add<story2o3>(c =>
         {
@@ -54,15 +55,18 @@ public class StoryTests
         Assert.True(p.control);
         Assert.Equal("", s.CPC_0Talk.text);
         Assert.False(p.direction);
-        Assert.True(hero.transform.position.x < -1);
+        Assert.True(hero.transform.position.x < 0);
         Assert.Equal(1, s.story);
         Assert.Equal(5, s.time);
 
-        p.Body.velocity = new Vector3(0, 0, 0);
-        hero.transform.position = new Vector3(0, 0, 0);
-        Host.Frames(10, "d");
+        Host.Frames(40, "d");
         Assert.StartsWith("嘿!", s.CPC_0Talk.text);
         Assert.False(p.control);
+        Host.Frames(200);
+        Assert.Equal("。。。。。。", s.CPC_0Talk.text);
+        Assert.True(p.Body.velocity.x < 0);
+        Host.Frames(50);
+        Assert.True(p.control);
 
         hero.Key = true;
         Host.Frames(2);

@@ -52,6 +52,7 @@ namespace UnityEngine
             foreach (Rigidbody body in Live<Rigidbody>())
             {
                 body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
+                body.velocity = body.velocity * Math.Max(0f, 1f - body.drag * Time.deltaTime);
             }
             Triggers();
             foreach (MonoBehaviour script in Live<MonoBehaviour>().Where(s => s.started)) Send(script, "Update");

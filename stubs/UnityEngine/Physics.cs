@@ -26,6 +26,7 @@ namespace UnityEngine
     {
         public Vector3 velocity;
         public float mass = 1f;
+        public float drag;
 
         public void AddForce(Vector3 force) => velocity = velocity + force * (Time.deltaTime / mass);
     }
