@@ -17,13 +17,12 @@ public class CarMover : MonoBehaviour {
 	void Update () {
         if(right==true)
         {
-            // Moves a fixed amount each frame with no deltaTime, so the speed depends on frame
-            // rate.
-            transform.Translate(transform.right*speed);
+            // speed is in units a second, so the car moves as fast at any frame rate.
+            transform.Translate(transform.right*speed*Time.deltaTime);
         }
         if(right==false)
         {
-            transform.Translate(transform.right * -speed);
+            transform.Translate(transform.right * -speed * Time.deltaTime);
         }
 	}
     void OnTriggerEnter(Collider other)

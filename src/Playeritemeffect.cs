@@ -31,6 +31,7 @@ public class Playeritemeffect : MonoBehaviour {
     private GameObject fuzhou2;
     public bool fuzhoutrue = false;
     public GameObject fuzhou;
+    private string musicboxin;
     // Use this for initialization
     void Start () {
         // Find only returns active objects, so the charm and disc models must be active in the
@@ -54,6 +55,35 @@ public class Playeritemeffect : MonoBehaviour {
             fuzhoutrue = false;
             player.pickPressed = false;
             Instantiate(fuzhou, transform.position, Quaternion.identity);
+        }
+        // The disc can be inserted only after disc3 is picked up; it shows both disc models and
+        // closes both boxes. The key is read here, once a frame, so a press is not missed in a
+        // frame with no physics step.
+        if (musicboxin == "musicbox" && disc== true)
+        {
+            if (Input.GetKeyDown("i") || disc1.activeSelf ==false && musicboxin == "musicbox" && disc == true && player.pickPressed == true)
+            {
+                rem.itactive = false;
+                musicbox.button = false;
+                musicbox2.button = false;
+                disc1.SetActive(true);
+                disc2.SetActive(true);
+                AudioSource.PlayClipAtPoint(discopen, transform.position);
+                player.pickPressed = false;
+            }
+        }
+        if (musicboxin == "musicbox2" && disc==true)
+        {
+            if (Input.GetKeyDown("i") || disc2.activeSelf == false && musicboxin == "musicbox2" && disc == true && player.pickPressed == true)
+            {
+                rem.itactive = false;
+                musicbox.button = false;
+                musicbox2.button = false;
+                disc1.SetActive(true);
+                disc2.SetActive(true);
+                AudioSource.PlayClipAtPoint(discopen, transform.position);
+                player.pickPressed = false;
+            }
         }
         // Runs every frame so the shown charm follows the facing direction.
         fuzhouactive();
@@ -98,20 +128,10 @@ public class Playeritemeffect : MonoBehaviour {
                 Destroy(other.gameObject);
             }
         }
-        // The disc can be inserted only after disc3 is picked up; it shows both disc models and
-        // closes both boxes.
-        if (other.name == "musicbox" && disc== true)
+        // The music box the player stands at, for the disc check in Update.
+        if (other.name == "musicbox" || other.name == "musicbox2")
         {
-            if (Input.GetKeyDown("i") || disc1.activeSelf ==false && other.name == "musicbox" && disc == true && player.pickPressed == true)
-            {
-                rem.itactive = false;
-                musicbox.button = false;
-                musicbox2.button = false;
-                disc1.SetActive(true);
-                disc2.SetActive(true);
-                AudioSource.PlayClipAtPoint(discopen, transform.position);
-                player.pickPressed = false;
-            }
+            musicboxin = other.name;
         }
         // These checks run in OnTriggerStay for any collider, so music changes only while the
         // player touches something.
@@ -128,19 +148,6 @@ public class Playeritemeffect : MonoBehaviour {
             // Find returns the first match by name; a null here is passed straight to Destroy.
             Destroy(GameObject.Find("music1(Clone)"));
             onetime = false;
-        }
-        if (other.name == "musicbox2" && disc==true)
-        {
-            if (Input.GetKeyDown("i") || disc2.activeSelf == false && other.name == "musicbox2" && disc == true && player.pickPressed == true)
-            {
-                rem.itactive = false;
-                musicbox.button = false;
-                musicbox2.button = false;
-                disc1.SetActive(true);
-                disc2.SetActive(true);
-                AudioSource.PlayClipAtPoint(discopen, transform.position);
-                player.pickPressed = false;
-            }
         }
         if (musicbox2.button == true && disc == true&&twotime==false && disc2.activeSelf == true)
         {
@@ -202,6 +209,13 @@ public class Playeritemeffect : MonoBehaviour {
             rem.itactive = false;
             fuzhoutrue = true;
             Destroy(other.gameObject);
+        }
+    }
+    void OnTriggerExit(Collider other)
+    {
+        if (other.name == musicboxin)
+        {
+            musicboxin = null;
         }
     }
     /// <summary>

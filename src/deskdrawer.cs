@@ -10,6 +10,8 @@ public class deskdrawer : MonoBehaviour {
     public GameObject deskoff;
     public bool button;
     private player player;
+    // Set while the player is in the trigger; the key is read in Update.
+    private bool playerin;
 	// Use this for initialization
 	void Start () {
         player = GameObject.Find("player").GetComponent<player>();
@@ -19,6 +21,15 @@ public class deskdrawer : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+        // GetKeyDown is true for a single frame and Update runs once a frame, so one key press
+        // toggles only once, however many physics steps the frame has; the touch flag is reset
+        // for the same reason.
+        if (playerin && (Input.GetKeyDown("u")|| player.usePressed == true))
+        {
+            AudioSource.PlayClipAtPoint(openvoid, transform.position);
+            button = !button;
+            player.usePressed = false;
+        }
         deskbutton();
 	}
 
@@ -26,29 +37,24 @@ public class deskdrawer : MonoBehaviour {
     {
         if(other.tag=="Player")
         {
-            // GetKeyDown is true for a single frame, so one key press toggles only once; the touch
-            // flag is reset for the same reason.
-            if(Input.GetKeyDown("u")|| player.usePressed == true)
-            {
-                AudioSource.PlayClipAtPoint(openvoid, transform.position);
-                button = !button;
-                player.usePressed = false;
-            }
+            playerin = true;
         }
     }
     /// <summary>
-    /// Also checked on entry, so a press in the frame the player arrives is not missed.
+    /// Also set on entry, so a press in the frame the player arrives is not missed.
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
         if (other.tag == "Player")
         {
-            if (Input.GetKeyDown("u")|| player.usePressed == true)
-            {
-                AudioSource.PlayClipAtPoint(openvoid, transform.position);
-                button = !button;
-                player.usePressed = false;
-            }
+            playerin = true;
+        }
+    }
+    void OnTriggerExit(Collider other)
+    {
+        if (other.tag == "Player")
+        {
+            playerin = false;
         }
     }
 

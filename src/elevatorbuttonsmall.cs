@@ -60,6 +60,8 @@ public class elevatorbuttonsmall : MonoBehaviour {
     public Sprite doorpic;
     public Sprite jiantoupic;
     public Image upArrow;
+    // Set while the player is in the trigger; the keys are read in Update.
+    private bool playerin;
 
      // Use this for initialization
     void Start () {
@@ -83,28 +85,10 @@ public class elevatorbuttonsmall : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Nothing runs until the handle's button is set.
-        if (handle.button)
-        {
-            buttonlight();
-            golevel();
-            if (inputbutton)
-            {
-                time = time + Time.deltaTime;
-            }
-
-
-
-
-        }
-
-    }
-    void OnTriggerStay(Collider other)
-    {
-        if (other.tag == "Player")
+        if (playerin)
         {
             // First press opens the floor selector; a press while it is open confirms the floor
-            // and starts the ride.
+            // and starts the ride. Read once a frame, so one press is never taken twice.
             if (((Input.GetKeyDown(KeyCode.U)) && (!bigbuttontrue)&&(!inputbutton))||((player.usePressed) && (!bigbuttontrue) && (!inputbutton)))
             {
                 upArrow.sprite = jiantoupic;
@@ -136,12 +120,36 @@ public class elevatorbuttonsmall : MonoBehaviour {
                 bigbutton.SetActive(false);
 
             }
+        }
+        // Nothing runs until the handle's button is set.
+        if (handle.button)
+        {
+            buttonlight();
+            golevel();
+            if (inputbutton)
+            {
+                time = time + Time.deltaTime;
+            }
+
+
 
 
         }
-       
 
-
+    }
+    void OnTriggerStay(Collider other)
+    {
+        if (other.tag == "Player")
+        {
+            playerin = true;
+        }
+    }
+    void OnTriggerExit(Collider other)
+    {
+        if (other.tag == "Player")
+        {
+            playerin = false;
+        }
     }
     void buttonlight()
     {

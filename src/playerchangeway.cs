@@ -95,7 +95,7 @@ public class playerchangeway : MonoBehaviour
 
 		if (other.name == "stairsside1") {
 
-			if (Input.GetKey (KeyCode.W) || player .upPressed ) {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed ) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acstairs, transform.position);
 				transform.position = doorout1.transform.position;
@@ -103,7 +103,7 @@ public class playerchangeway : MonoBehaviour
 		}
 		if (other.name == "stairsout1") {
 
-			if (Input.GetKey (KeyCode.W) || player .upPressed ) {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed ) {
 				player .upPressed = false ;
 				// Coming back down the stairs unlocks door1out for this frame. key1 runs each
 				// Update and sets lockdoor again while its condition holds.
@@ -115,12 +115,12 @@ public class playerchangeway : MonoBehaviour
 
 		// Locked: only the door sound plays and the player stays put.
 		if (other.name == "door1out" && lockdoor) {
-			if (Input.GetKey (KeyCode.W)|| player .upPressed ) {
+			if (Input.GetKeyDown (KeyCode.W)|| player .upPressed ) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
 			}
 		} else if (other.name == "door1out") {
-			if (Input.GetKey (KeyCode.W)|| player .upPressed ) {
+			if (Input.GetKeyDown (KeyCode.W)|| player .upPressed ) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
 				transform.position = doorside2.transform.position;
@@ -128,7 +128,7 @@ public class playerchangeway : MonoBehaviour
 		}
 		
 		if (other.name == "door1side") {
-			if (Input.GetKey (KeyCode.W)|| player .upPressed ) {
+			if (Input.GetKeyDown (KeyCode.W)|| player .upPressed ) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
 				transform.position = doorout2.transform.position;
@@ -142,14 +142,14 @@ public class playerchangeway : MonoBehaviour
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
 		}
 		} else if (other.name == "toilet1out" && GameObject.Find ("door3out") == false) {
-			if (Input.GetKey (KeyCode.W)|| player .upPressed ) {
+			if (Input.GetKeyDown (KeyCode.W)|| player .upPressed ) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
 				transform.position = toilet1side.transform.position;
 			}
 		} 
 		if (other.name == "toilet1side") {
-			if (Input.GetKey (KeyCode.W) || player .upPressed ) {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed ) {
 				player .upPressed = false ;
 				// Leaving the toilet switches off the linked toggle, so whatever it shows is
 				// hidden again.
@@ -162,7 +162,7 @@ public class playerchangeway : MonoBehaviour
 
 		if (other.name == "stairsside2") {
 
-			if (Input.GetKey (KeyCode.W)|| player .upPressed ) {
+			if (Input.GetKeyDown (KeyCode.W)|| player .upPressed ) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acstairs, transform.position);
 
@@ -171,7 +171,7 @@ public class playerchangeway : MonoBehaviour
 		}
 		if (other.name == "stairsout2") {
 
-			if (Input.GetKey (KeyCode.W) || player .upPressed) {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
 				lockdoor = false;
 				AudioSource.PlayClipAtPoint (acstairs, transform.position);
@@ -180,7 +180,7 @@ public class playerchangeway : MonoBehaviour
 		}
 
 		if (other.name == "door2out") {
-			if (Input.GetKey (KeyCode.W) || player .upPressed) {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
 				transform.position = doorside4.transform.position;
@@ -188,33 +188,33 @@ public class playerchangeway : MonoBehaviour
 		}
 		
 		if (other.name == "door2side") {
-			if (Input.GetKey (KeyCode.W)|| player .upPressed ) {
+			if (Input.GetKeyDown (KeyCode.W)|| player .upPressed ) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
 				transform.position = doorout4.transform.position;
 			}
 		}
 		if (other.name == "outsideway1") {
-			if (Input.GetKey (KeyCode.W) || player .upPressed) {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
 				transform.position = outsideway2.transform.position;
 			}
 		}
 		if (other.name == "outsideway2") {
-			if (Input.GetKey (KeyCode.W) || player .upPressed) {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
 				transform.position = outsideway1.transform.position;
 			}
 		}
 		if (other.name == "toilet2out") {
-			if (Input.GetKey (KeyCode.W) || player .upPressed) {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
 				transform.position = toilet2side.transform.position;
 			}
 		}
 		if (other.name == "toilet2side") {
-			if (Input.GetKey (KeyCode.W) || player .upPressed) {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
 				some2.itactive = false;
 				lockdoor = false;
@@ -224,28 +224,29 @@ public class playerchangeway : MonoBehaviour
 		}
 		//건물 계단1
 		if (other.name == "buideout1") {
-			if (Input.GetKey (KeyCode.W)|| player .upPressed ) {
+			if (Input.GetKeyDown (KeyCode.W)|| player .upPressed ) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acstairs, transform.position);
 				transform.position = buideside1.transform.position;
 			}
 		}
-		// No key check here: standing in this trigger moves the player at once, with the sound
-		// playing every time.
 		if (other.name == "buideside1") {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
+				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acstairs, transform.position);
 				transform.position = buideout1.transform.position;
+			}
 		}
 		//건물 계단2
 		if (other.name == "buideout2") {
-			if (Input.GetKey (KeyCode.W) || player .upPressed) {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acstairs, transform.position);
 				transform.position = buideside2.transform.position;
 			}
 		}
 		if (other.name == "buideside2") {
-			if (Input.GetKey (KeyCode.W) || player .upPressed) {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acstairs, transform.position);
 				transform.position = buideout2.transform.position;
@@ -253,7 +254,7 @@ public class playerchangeway : MonoBehaviour
 		}
 		//건물 계단3
 		if (other.name == "buideout3") {
-			if (Input.GetKey (KeyCode.W) || player .upPressed) {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acstairs, transform.position);
 				transform.position = buideside3.transform.position;
@@ -261,7 +262,7 @@ public class playerchangeway : MonoBehaviour
 		}
 		if (other.name == "buideside3") {
 			
-			if (Input.GetKey (KeyCode.W) || player .upPressed) {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acstairs, transform.position);
 				transform.position = buideout3.transform.position;
@@ -270,8 +271,8 @@ public class playerchangeway : MonoBehaviour
 		if (other.name == "elevatordoor") {
 			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				// Nothing happens unless the panel's door is open and the light for the current
-				// level is on. upPressed is cleared only on this path, so a tap with the door shut
-				// stays pending.
+				// level is on. The tap is used up either way.
+				player .upPressed = false ;
 				if (elevatorPanel.doortrue == true) {
 					if (elevatorPanel.level == 0 && elevatorPanel.basementLight) {
 						transform.position = elevatorPanel.basementWayLight.transform.position;
@@ -284,35 +285,40 @@ public class playerchangeway : MonoBehaviour
 					} else if (elevatorPanel.level == 4 && elevatorPanel.floor4Light) {
 						transform.position = elevatorPanel.floor4WayLight.transform.position;
 					}
-					player .upPressed = false ;
 				}
 			}
 		}
 		//엘레베이터 각층에서 나오기
-		if (other.name == "eledoor1" && elevatorLevel1.doortrue) {
+		if (other.name == "eledoor1") {
 			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
-				transform.position = elevator.transform.position;
+				if (elevatorLevel1.doortrue) {
+					transform.position = elevator.transform.position;
+				}
 			}
 		}
-		if (other.name == "eledoor2" && elevatorLevel2.doortrue) {
+		if (other.name == "eledoor2") {
 			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
-				transform.position = elevator.transform.position;
+				if (elevatorLevel2.doortrue) {
+					transform.position = elevator.transform.position;
+				}
 			}
 		}
-		if (other.name == "eledoor3" && elevatorLevel3.doortrue) {
+		if (other.name == "eledoor3") {
 			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
-				transform.position = elevator.transform.position;
+				if (elevatorLevel3.doortrue) {
+					transform.position = elevator.transform.position;
+				}
 			}
 		}
-		// Here the door check comes after the key check, so a tap with the door shut stays
-		// pending. eledoor0 below clears the tap either way.
+		// The door is checked after the key, so a tap with the door shut is used up, not kept
+		// for the next door.
 		if (other.name == "eledoor4") {
 			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
+				player .upPressed = false ;
 				if (elevatorLevel4.doortrue) {
-					player .upPressed = false ;
 					transform.position = elevator.transform.position;
 				}
 			}
@@ -336,12 +342,12 @@ public class playerchangeway : MonoBehaviour
 				}
 			}
 		}
-		// No key check: entering the gatehouse trigger sends the player straight back to door101.
 		if (other.name == "gatehousedoor") {
-
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
+				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
 				transform.position = GameObject.Find ("door101").transform.position;
-			
+			}
 		}
 
 		if (other.name == "room302out") {
@@ -354,7 +360,7 @@ public class playerchangeway : MonoBehaviour
 			}
 		}
 		if (other.name == "room302side") {
-			if (Input.GetKey (KeyCode.W) || player .upPressed) {
+			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
 				if (pla.card302) {
@@ -374,7 +380,7 @@ public class playerchangeway : MonoBehaviour
 			}
 		}
 		if (other.name == "room201side") {
-			if (Input.GetKey (KeyCode.W)|| player .upPressed ) {
+			if (Input.GetKeyDown (KeyCode.W)|| player .upPressed ) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
 				if (pla.card101) {

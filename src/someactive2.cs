@@ -78,6 +78,8 @@ public class someactive2 : MonoBehaviour
 				itactive = false;
 				time = 0;
 			}
+		} else {
+			time = 0;
 		}
 	}
 }

@@ -6,6 +6,8 @@ public class someinstantiate : MonoBehaviour
     public bool pressU;
     public bool pressI;
     public GameObject some;
+    // Set once a copy is made for the collider staying inside, until it leaves.
+    private bool made;
     void Start()
     {
 
@@ -18,8 +20,9 @@ public class someinstantiate : MonoBehaviour
 
     private void OnTriggerStay(Collider other)
     {
-        if (ispress == false)
+        if (ispress == false && made == false)
         {
+            made = true;
             Instantiate(some, transform.position, Quaternion.identity);
         }
         else if (ispress == true)
@@ -35,5 +38,10 @@ public class someinstantiate : MonoBehaviour
         }
 
         if (onetime == true) { Destroy(gameObject); }
+    }
+
+    private void OnTriggerExit(Collider other)
+    {
+        made = false;
     }
 }

@@ -12,6 +12,8 @@ public class somethingactive : MonoBehaviour
     public bool work = true;
     private player player;
     private bool ready = true;
+    // Set while a non-player object stays in the trigger, so it toggles once on arrival.
+    private bool othertouch;
     void Start()
     {
         player = GameObject.Find("player").GetComponent<player>();
@@ -47,8 +49,9 @@ public class somethingactive : MonoBehaviour
                 itactive = true;
             }
         }
-        if (other.tag != "Player" && othertrigger == true)
+        if (other.tag != "Player" && othertrigger == true && othertouch == false)
         {
+            othertouch = true;
             if (itactive == true && loop == true)
             {
                 itactive = false;
@@ -67,6 +70,13 @@ public class somethingactive : MonoBehaviour
                 ready = false;
                 itactive = true;
             }
+        }
+    }
+    private void OnTriggerExit(Collider other)
+    {
+        if (other.tag != "Player")
+        {
+            othertouch = false;
         }
     }
     void Changeit()
@@ -90,6 +100,10 @@ public class somethingactive : MonoBehaviour
                 itactive = false;
                 time = 0;
             }
+        }
+        else
+        {
+            time = 0;
         }
     }
 }

@@ -132,9 +132,8 @@ public class stratdoor : MonoBehaviour {
 
 
 
-        // Entering a door runs on any object in the trigger, not only the player, and only when
-        // the door is open.
-        if (GameObject.Find ("playerother") != null && playerd.UpPressed && !close.activeSelf&&Timeb==0) {
+        // Entering a door needs the player in the trigger and the door open.
+        if (other.tag == "Player" && GameObject.Find ("playerother") != null && playerd.UpPressed && !close.activeSelf&&Timeb==0) {
             if (open.activeSelf && name == "door1") {
                 // door1 starts a new game: all saved progress is wiped and level 1 is loaded
                 // through the loading scene.
@@ -157,7 +156,7 @@ public class stratdoor : MonoBehaviour {
         }
 
 
-        if (GameObject.Find ("player") != null && player.upPressed && !close.activeSelf&&Timeb==0) {
+        if (other.tag == "Player" && GameObject.Find ("player") != null && player.upPressed && !close.activeSelf&&Timeb==0) {
             if (open.activeSelf && name == "door1") {
                 PlayerPrefs.DeleteAll ();
                 Globe.loadName = "1";
@@ -180,7 +179,7 @@ public class stratdoor : MonoBehaviour {
 
 
         // Holding W enters the door with no cooldown and without consuming any flag.
-        if (Input.GetKey (KeyCode.W)) {
+        if (other.tag == "Player" && Input.GetKey (KeyCode.W)) {
             if (open.activeSelf && name == "door1") {
                 PlayerPrefs.DeleteAll ();
                 Globe.loadName = "1";

@@ -205,7 +205,7 @@ public class ChapterTwoTests
         return Make("o1", 5, 3, collider: true).Add<story2o1>(s =>
         {
             s.ready = true; s.totime = 1; s.player = P;
-            s.CarMover = car.Add<CarMover>(m => m.speed = 0.1f);
+            s.CarMover = car.Add<CarMover>(m => m.speed = 5);
             s.black = Prefab("black"); s.CarVoice = car.Add<AudioSource>();
             s.camera0 = Make("camera0"); s.camera1 = Make("camera1");
             s.BackgroundMusic = s.camera0.Add<AudioSource>();

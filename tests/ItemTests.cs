@@ -166,7 +166,7 @@ public class ItemTests
         Fresh("1");
         Playeritemeffect pe = Hero(out player p, 10);
         GameObject car = Prefab("car"), spawner = Make("carpoint", -20);
-        car.Add<CarMover>(m => m.speed = 0.1f);
+        car.Add<CarMover>(m => m.speed = 5);
         spawner.Add<carpoint>(s => s.carPrefab = car);
         Host.Frame();
         GameObject first = GameObject.Find("car(Clone)");
