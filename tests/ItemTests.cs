@@ -193,5 +193,10 @@ public class ItemTests
         Assert.Equal("loading", SceneManager.GetActiveScene().name);
         Assert.Equal("2", Globe.loadName);
         Assert.Equal("2", PlayerPrefs.GetString("GameLevel"));
+        Host.Start("1", 0.04f);
+        Make("carpoint");
+        Transform slow = Make("car").Add<CarMover>(m => m.speed = 5).transform;
+        Host.Frames(25);
+        Assert.InRange(slow.position.x, 4.9f, 5.1f);
     }
 }

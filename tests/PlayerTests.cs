@@ -132,8 +132,12 @@ public class PlayerTests
         way.doorout1 = Make("doorout1", 10);
         Make("door1out", 10, collider: true);
         way.doorside2 = Make("doorside2", 20);
+        Make("door1side", 20, collider: true);
+        way.doorout2 = way.doorout1;
         Make("door101", 30, collider: true);
-        Make("gatehousedoor", 40);
+        Make("gatehousedoor", 40, collider: true);
+        way.buideout1 = Make("buideout1", 50, collider: true);
+        way.buideside1 = Make("buideside1", 60, collider: true);
         pla.hasKey1 = true;
         GameObject enemy = Make("enemy1(Clone)");
         Host.Frame();
@@ -144,7 +148,7 @@ public class PlayerTests
         Assert.Equal(10, X(p));
         Object.DestroyImmediate(enemy);
         Host.Frame();
-        Host.Frame("w");
+        Host.Frames(4, "w");
         Assert.Equal(20, X(p));
         p.transform.position = new Vector3(30, 0, 0);
         Host.Frame();
@@ -153,7 +157,17 @@ public class PlayerTests
         pla.card101 = true;
         Host.Frame();
         Host.Frame("w");
+        Host.Frames(2);
         Assert.Equal(40, X(p));
+        Host.Frame("w");
+        Assert.Equal(30, X(p));
+        p.transform.position = new Vector3(50, 0, 0);
+        Host.Frame();
+        Host.Frame("w");
+        Host.Frames(2);
+        Assert.Equal(60, X(p));
+        Host.Frame("w");
+        Assert.Equal(50, X(p));
     }
 
     [Fact]
@@ -162,7 +176,8 @@ public class PlayerTests
         Fresh();
         player p = Hero(true);
         var way = p.GetComponent<playerchangeway>();
-        Make("Up_B");
+        Make("Up_B", 0, 5, collider: true);
+        Make("Left_B", 5, 5, collider: true);
         elevatotbigbutton big = Prefab("bigbutton").Add<elevatotbigbutton>();
         elevatorbuttonsmall panel = Make("panel").Add<elevatorbuttonsmall>(b =>
         {
@@ -191,5 +206,16 @@ public class PlayerTests
         Host.Frame();
         Host.Frame("w");
         Assert.Equal(30, X(p));
+        // A tap at the shut door is used up there, not kept for the next door.
+        panel.doortrue = false;
+        p.transform.position = new Vector3(10, 0, 0);
+        Host.Frame();
+        Host.TouchFrame(new Touch { phase = TouchPhase.Began, position = new Vector3(0, 5, 0) });
+        var left = new Touch { phase = TouchPhase.Moved, position = new Vector3(5, 5, 0) };
+        Host.TouchFrame(left);
+        p.transform.position = new Vector3(0, 0, 0);
+        Host.TouchFrame(left);
+        Host.TouchFrame(left);
+        Assert.True(X(p) < 1);
     }
 }

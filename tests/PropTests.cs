@@ -45,17 +45,44 @@ public class PropTests
         Make("drop").Add<dropsomething>(d => { d.buttom = drawer.deskon; d.item = Prefab("note"); d.itactive = false; });
         GameObject once = Make("once", collider: true);
         once.Add<someinstantiate>(s => { s.some = Prefab("ghostly"); s.onetime = true; });
+        Make("spring", collider: true).Add<someinstantiate>(s => s.some = Prefab("bubble"));
         Make("echo", collider: true).Add<triggervoid>(t => t.somevoid = Prefab("sound"));
         Host.Frame();
         Assert.NotNull(GameObject.Find("sound(Clone)"));
         Assert.Null(GameObject.Find("note(Clone)"));
         Host.Frame("u");
         GameObject.Find("disc3(Clone)").name = "first";
+        GameObject.Find("bubble(Clone)").name = "first";
         Assert.NotNull(GameObject.Find("note(Clone)"));
         Assert.NotNull(GameObject.Find("ghostly(Clone)"));
         Assert.True(once == null);
         Host.Frames(2, "u");
         Assert.Null(GameObject.Find("disc3(Clone)"));
+        Assert.Null(GameObject.Find("bubble(Clone)"));
+    }
+
+    [Fact]
+    public void SwitchesAutoCloseFromEachOpeningAndAnObjectArrivingTogglesOnce()
+    {
+        Fresh("1");
+        Hero(out _);
+        GameObject lamp = Make("lamp"), fan = Make("fan"), gate = Make("gate");
+        Make("switch", collider: true).Add<somethingactive>(s => { s.thething = lamp; s.loop = s.autoclose = true; s.autoclosetime = 1; });
+        Make("fanbox", collider: true).Add<someactive2>(s => { s.thething = fan; s.loop = s.autoclose = true; s.autoclosetime = 1; });
+        Make("plate", 20, collider: true).Add<somethingactive>(s => { s.thething = gate; s.loop = s.othertrigger = true; });
+        Make("crate", 20, collider: true).AddComponent<Rigidbody>();
+        Make("Use_B", 0, 5, collider: true);
+        var use = new Touch { phase = TouchPhase.Began, position = new Vector3(0, 5, 0) };
+        Host.Frames(3);
+        Assert.True(gate.activeSelf);
+        for (int i = 0; i < 3; i++)
+        {
+            Host.TouchFrame(use);
+            Host.Frames(30);
+        }
+        Assert.True(lamp.activeSelf && fan.activeSelf);
+        Host.Frames(25);
+        Assert.False(lamp.activeSelf || fan.activeSelf);
     }
 
     [Fact]

@@ -18,6 +18,13 @@ public class TitleTests
         Host.Frame("u");
         Assert.True(d.open.activeSelf);
         Assert.False(d.close.activeSelf);
+        hero.transform.position = new Vector3(10, 0, 0);
+        Make("crate", collider: true).AddComponent<Rigidbody>();
+        Host.Frame();
+        Host.Frame("w");
+        Assert.Equal("title", SceneManager.GetActiveScene().name);
+        hero.transform.position = new Vector3(0, 0, 0);
+        Host.Frame();
         Host.Frame("w");
         Assert.Equal("loading", SceneManager.GetActiveScene().name);
         Assert.Equal("1", Globe.loadName);
