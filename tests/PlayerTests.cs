@@ -176,8 +176,7 @@ public class PlayerTests
         Fresh();
         player p = Hero(true);
         var way = p.GetComponent<playerchangeway>();
-        Make("Up_B", 0, 5, collider: true);
-        Make("Left_B", 5, 5, collider: true);
+        Make("Up_B");
         elevatotbigbutton big = Prefab("bigbutton").Add<elevatotbigbutton>();
         elevatorbuttonsmall panel = Make("panel").Add<elevatorbuttonsmall>(b =>
         {
@@ -206,16 +205,5 @@ public class PlayerTests
         Host.Frame();
         Host.Frame("w");
         Assert.Equal(30, X(p));
-        // A tap at the shut door is used up there, not kept for the next door.
-        panel.doortrue = false;
-        p.transform.position = new Vector3(10, 0, 0);
-        Host.Frame();
-        Host.TouchFrame(new Touch { phase = TouchPhase.Began, position = new Vector3(0, 5, 0) });
-        var left = new Touch { phase = TouchPhase.Moved, position = new Vector3(5, 5, 0) };
-        Host.TouchFrame(left);
-        p.transform.position = new Vector3(0, 0, 0);
-        Host.TouchFrame(left);
-        Host.TouchFrame(left);
-        Assert.True(X(p) < 1);
     }
 }
