@@ -13,7 +13,7 @@ public class enemy : MonoBehaviour
 	/// This hides Object.name. Tag comparisons use this field, not the GameObject's name.
 	/// </summary>
 	public string name;
-	Animator an;
+	Animator animator;
 	private bool move;
 	public int move2;
 	public bool haveanemi;
@@ -27,7 +27,7 @@ public class enemy : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		an = GetComponent<Animator> ();
+		animator = GetComponent<Animator> ();
 
 		walkvoid.SetActive (false);
 	}
@@ -66,7 +66,7 @@ public class enemy : MonoBehaviour
 
 		if (other.tag == name) {
 			if (haveanemi) {
-				an.SetInteger ("change", 1);
+				animator.SetInteger ("change", 1);
 			}
 
 			// Turns to face the collider. right records the current facing so each turn happens
@@ -79,7 +79,7 @@ public class enemy : MonoBehaviour
 
 		} else if (this.gameObject.name == null) {
 			if (haveanemi) {
-				an.SetInteger ("change", 0);
+				animator.SetInteger ("change", 0);
 			}
 		}
 	}

@@ -4,13 +4,13 @@ using UnityEngine;
 /// Door that opens while the player is inside its trigger and closes when they leave.
 /// </summary>
 public class outsidebuidedoor : MonoBehaviour {
-   private  Animator an;
+   private  Animator animator;
     public bool open;
     public AudioClip openSound;
     public GameObject vois;
     // Use this for initialization
     void Start () {
-        an = GetComponent<Animator>();
+        animator = GetComponent<Animator>();
 		
 	}
 	
@@ -19,12 +19,12 @@ public class outsidebuidedoor : MonoBehaviour {
        if (open)
         {
             // Parameter close = 1 means open, as set here.
-            an.SetInteger("close", 1);
+            animator.SetInteger("close", 1);
         }
 
       else  if (!open)
         {
-            an.SetInteger("close", 0);
+            animator.SetInteger("close", 0);
         }
 
 	}

@@ -8,7 +8,7 @@ public class player : MonoBehaviour
 {
 	public story story;
 	public float speed;
-	private Animator mana;
+	private Animator animator;
 
 	public Animator itemUi;
 	public bool itemUiactive;
@@ -45,7 +45,7 @@ public class player : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		mana = GetComponent<Animator> ();	
+		animator = GetComponent<Animator> ();	
 	}
 	
 	// Update is called once per frame
@@ -68,30 +68,30 @@ public class player : MonoBehaviour
 	{
 		if (control) {
 		if (Input.GetKey (KeyCode.A) || leftPressed) {
-			if (mana) {
-				mana.SetInteger ("walk", 1);
+			if (animator) {
+				animator.SetInteger ("walk", 1);
 			}
 			transform.Translate (Vector3.left * Time.deltaTime * speed);
 			if (direction == true) {
 				Flip ();
 			}
 		} else if (Input.GetKeyUp (KeyCode.A) || !leftPressed) {
-			if (mana) {
-				mana.SetInteger ("walk", 0);
+			if (animator) {
+				animator.SetInteger ("walk", 0);
 			}
 		}
 
 		if (Input.GetKey (KeyCode.D) || rightPressed) {
-			if (mana) {
-				mana.SetInteger ("walk", 1);
+			if (animator) {
+				animator.SetInteger ("walk", 1);
 			}
 			transform.Translate (Vector3.right * Time.deltaTime * speed);
 			if (direction == false) {
 				Flip ();
 			}
 		} else if (Input.GetKeyUp (KeyCode.D) || rightPressed) {
-			if (mana) {
-				mana.SetInteger ("walk", 0);
+			if (animator) {
+				animator.SetInteger ("walk", 0);
 			}
 		}
 
@@ -242,8 +242,8 @@ public class player : MonoBehaviour
 					rightPressed = false;
 					
 					// 좌우키를 떼면 멈추기
-					if (mana) {
-						mana.SetInteger ("walk", 0);
+					if (animator) {
+						animator.SetInteger ("walk", 0);
 					}
 				}
 
@@ -257,8 +257,8 @@ public class player : MonoBehaviour
 			rightPressed = false;
 			
 			// 좌우키를 떼면 멈추기
-			if (mana) {
-				mana.SetInteger ("walk", 0);
+			if (animator) {
+				animator.SetInteger ("walk", 0);
 			}
 		}
 		

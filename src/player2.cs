@@ -9,7 +9,7 @@ public class player2 : MonoBehaviour
     public float speed;
     public bool direction = true;
     public bool control = true;
-    public Animator mana;
+    public Animator animator;
     public Rigidbody Body;
     public Camera Camera1;
     public float timeb;
@@ -21,7 +21,7 @@ public class player2 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        mana = GetComponent<Animator>();
+        animator = GetComponent<Animator>();
         Body = GetComponent<Rigidbody>();
     }
 
@@ -47,8 +47,8 @@ public class player2 : MonoBehaviour
         {
             if (Input.GetKey(KeyCode.A) || LeftPressed == true)
             {
-                mana.SetBool("walk", true);
-                mana.SetInteger("action", 1);
+                animator.SetBool("walk", true);
+                animator.SetInteger("action", 1);
                 transform.Translate(Vector3.left * Time.deltaTime * speed);
                 if (direction == true)
                 {
@@ -57,8 +57,8 @@ public class player2 : MonoBehaviour
             }
             else if (Input.GetKey(KeyCode.D) || RightPressed == true)
             {
-                mana.SetBool("walk", true);
-                mana.SetInteger("action", 1);
+                animator.SetBool("walk", true);
+                animator.SetInteger("action", 1);
                 transform.Translate(Vector3.right * Time.deltaTime * speed);
                 if (direction == false)
                 {
@@ -67,8 +67,8 @@ public class player2 : MonoBehaviour
             }
             else
             {
-                mana.SetBool("walk", false);
-                mana.SetInteger("action", 0);
+                animator.SetBool("walk", false);
+                animator.SetInteger("action", 0);
             }
         }
     }

@@ -7,7 +7,7 @@ using UnityEngine;
 public class playerdead : MonoBehaviour {
     public float speed;
     public bool direction=true;
-    private Animator mana;
+    private Animator animator;
     private float timeb;
     public Camera Camera1;
     public bool LeftPressed;
@@ -19,7 +19,7 @@ public class playerdead : MonoBehaviour {
     public GameObject adpic;
 	// Use this for initialization
 	void Start () {
-        mana = GetComponent<Animator>();
+        animator = GetComponent<Animator>();
         // The first run has no saved level, so "1" is stored so that replay always has a scene to
         // load.
         if (PlayerPrefs.GetString("GameLevel") == string.Empty)
@@ -37,9 +37,9 @@ public class playerdead : MonoBehaviour {
     {
         if(Input.GetKey("a")||LeftPressed==true)
         {
-            if (mana != null)
+            if (animator != null)
             {
-                mana.SetInteger("walk",1);
+                animator.SetInteger("walk",1);
             }
             transform.Translate(new Vector3(-1,0,0) * Time.deltaTime * speed);
             if(direction==true)
@@ -49,14 +49,14 @@ public class playerdead : MonoBehaviour {
         }
         else if(Input.GetKeyUp("a")||LeftPressed==false)
         {
-            if (mana != null)
-                mana.SetInteger("walk", 0);
+            if (animator != null)
+                animator.SetInteger("walk", 0);
         }
         if (Input.GetKey("d")||RightPressed==true)
         {
-            if (mana != null)
+            if (animator != null)
             {
-                mana.SetInteger("walk", 1);
+                animator.SetInteger("walk", 1);
             }
             // The right branch runs after the left one, so holding both keys moves both ways and
             // the sprite flips twice.
@@ -68,8 +68,8 @@ public class playerdead : MonoBehaviour {
         }
         else if (Input.GetKeyUp("d")|| RightPressed==true)
         {
-            if (mana != null)
-                mana.SetInteger("walk", 0);
+            if (animator != null)
+                animator.SetInteger("walk", 0);
         }
     }
     /// <summary>
@@ -163,9 +163,9 @@ public class playerdead : MonoBehaviour {
                     ItemPressed = false;
                     LeftPressed = false;
                     RightPressed = false;
-                    if (mana != null)
+                    if (animator != null)
                     {
-                        mana.SetInteger("walk",0);
+                        animator.SetInteger("walk",0);
                     }
                 }
                 // The second touch can only add flags, so both left and right can be held at once.
@@ -213,9 +213,9 @@ public class playerdead : MonoBehaviour {
             ItemPressed = false;
             LeftPressed = false;
             RightPressed = false;
-            if (mana != null)
+            if (animator != null)
             {
-                mana.SetInteger("walk", 0);
+                animator.SetInteger("walk", 0);
             }
         }
     }

@@ -13,7 +13,7 @@ public class playeritem2 : MonoBehaviour
     public bool celltrue=true;
     public remind TalkReminder;
     public player2 player;
-    Animator an;
+    Animator animator;
     public GameObject AudioButtonON;
     public GameObject AudioButtonOFF;
     public GameObject get;
@@ -48,7 +48,7 @@ public class playeritem2 : MonoBehaviour
         player = GetComponent<player2>();
         AudioButtonOFF.SetActive(false);
         AudioButtonON.SetActive(false);
-        an = GetComponent<Animator>();
+        animator = GetComponent<Animator>();
         elecligrig.SetActive(false);
         elecliglef.SetActive(false);
         lightUI.SetActive(false);
@@ -385,8 +385,8 @@ public class playeritem2 : MonoBehaviour
             if (other.name == "Box_0"&& GameObject.Find("Box_0").GetComponent<CodeBox>().LockBox==true)
             {
                 player.control = false;
-                player.mana.SetBool("walk", false);
-                player.mana.SetInteger("action",0);
+                player.animator.SetBool("walk", false);
+                player.animator.SetInteger("action",0);
                 CodeBox codeBox = GameObject.Find("Box_0").GetComponent<CodeBox>();
                 codeBox.ThisActive = !codeBox.ThisActive;
                 player.UsePressed = false;
@@ -394,8 +394,8 @@ public class playeritem2 : MonoBehaviour
             if (other.name == "日记本？")
             {
                 player.control = false;
-                player.mana.SetBool("walk", false);
-                player.mana.SetInteger("action", 0);
+                player.animator.SetBool("walk", false);
+                player.animator.SetInteger("action", 0);
                 story2oDataNote story2oDataNote = GameObject.Find("日记本？").GetComponent<story2oDataNote>();
                 story2oDataNote.ThisActive = !story2oDataNote.ThisActive;
                 player.UsePressed = false;

@@ -12,7 +12,7 @@ public class story2o2 : MonoBehaviour
     public float timeto2;
     public float timeto3;
     public player2 player;
-    Animator an;
+    Animator animator;
     public Animator plaan;
     public bool timewalk;
     public GameObject head;
@@ -29,7 +29,7 @@ public class story2o2 : MonoBehaviour
         {
             ready = false;
         }
-        an = GetComponent<Animator>();
+        animator = GetComponent<Animator>();
         breathe.SetActive(false);
         scream.SetActive(false);
     }
@@ -42,7 +42,7 @@ public class story2o2 : MonoBehaviour
         if (timewalk == true)
         {
             breathe.SetActive(true);
-            an.SetBool("trans", true);
+            animator.SetBool("trans", true);
             time = time + Time.deltaTime;
         }
         // These checks are outside the timewalk block and cumulative, so each phase re-applies
@@ -55,7 +55,7 @@ public class story2o2 : MonoBehaviour
         }
         if (time > timeto2)
         {
-            an.SetInteger("walk",1);
+            animator.SetInteger("walk",1);
             speed = 6.9f;
             player.control = true;
         }
@@ -70,7 +70,7 @@ public class story2o2 : MonoBehaviour
             // Resetting time to 0 keeps the phase checks above from firing again once the scene
             // has finished.
             time = 0;
-            an.SetInteger("walk",2);
+            animator.SetInteger("walk",2);
             ready = false;
 
         }

@@ -69,8 +69,8 @@ public class story2o3 : MonoBehaviour
                 {
                     Guard0Animator.SetBool("stop", true);
                     CPC_0Talk.text = "站住!\n" + "   \\";
-                    player.mana.SetInteger("action", 0);
-                    player.mana.SetBool("walk", false);
+                    player.animator.SetInteger("action", 0);
+                    player.animator.SetBool("walk", false);
                     player.control = false;
                     // The thresholds are cumulative: with time 6.5, the lines for below 11, below
                     // 8.5 and below 7 all run, and the later ones win.
@@ -119,8 +119,8 @@ public class story2o3 : MonoBehaviour
                         Guard2Animator.SetBool("Idle", false);
                         player.direction = false;
                         player.transform.localScale = new Vector3(-1, 1, 1);
-                        player.mana.SetInteger("action", 1);
-                        player.mana.SetBool("walk", true);
+                        player.animator.SetInteger("action", 1);
+                        player.animator.SetBool("walk", true);
                         Guard1.transform.localScale = new Vector3(-1, 1, 1);
                         // The force is added every frame during the last second, which pushes the
                         // player back to the left.
@@ -137,8 +137,8 @@ public class story2o3 : MonoBehaviour
                         }
                         PlayerPrefs.SetInt("de",1);
                     }
-                    player.mana.SetInteger("action", 0);
-                    player.mana.SetBool("walk", false);
+                    player.animator.SetInteger("action", 0);
+                    player.animator.SetBool("walk", false);
                     CPC_0Talk.text = string.Empty;
                     player.control = true;
                     start = false;
@@ -154,8 +154,8 @@ public class story2o3 : MonoBehaviour
                 {
                     Guard0Animator.SetBool("stop", true);
                     CPC_0Talk.text = "嘿!\n" + "   \\";
-                    player.mana.SetInteger("action", 0);
-                    player.mana.SetBool("walk", false);
+                    player.animator.SetInteger("action", 0);
+                    player.animator.SetBool("walk", false);
                     player.control = false;
                     if (time < 3f)
                     {
@@ -168,14 +168,14 @@ public class story2o3 : MonoBehaviour
                         player.direction = false;
                         player.transform.localScale = new Vector3(-1, 1, 1);
                         player.Body.AddForce(Vector3.left * 15);
-                        player.mana.SetInteger("action", 1);
-                        player.mana.SetBool("walk", true);
+                        player.animator.SetInteger("action", 1);
+                        player.animator.SetBool("walk", true);
                     }
                 }
                 else
                 {
-                    player.mana.SetInteger("action", 0);
-                    player.mana.SetBool("walk", false);
+                    player.animator.SetInteger("action", 0);
+                    player.animator.SetBool("walk", false);
                     CPC_0Talk.text = string.Empty;
                     player.control = true;
                     start = false;
