@@ -4,13 +4,13 @@ public class CarMover : MonoBehaviour {
     private Rigidbody rig;
     public float speed;
     public bool right=true;
-    private GameObject fitherthing;
+    private GameObject carPoint;
 	// Use this for initialization
 	void Start () {
         rig = GetComponent<Rigidbody>();
-        fitherthing = GameObject.Find("carpoint");
+        carPoint = GameObject.Find("carpoint");
         // Cars are parented under the carpoint object, so Start fails if it is absent.
-        transform.parent = fitherthing.transform;
+        transform.parent = carPoint.transform;
     }
 	
 	// Update is called once per frame

@@ -22,7 +22,7 @@ public class CarMover2 : MonoBehaviour {
 	void Update () {
 
         Movecar();
-       comdition();
+       condition();
 
         
 	}
@@ -59,7 +59,7 @@ public class CarMover2 : MonoBehaviour {
         }
             
     }
-    void comdition()
+    void condition()
     {
         if (carman.activeSelf&&playeritem.hasOil)
         {

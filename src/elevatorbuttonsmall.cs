@@ -218,12 +218,12 @@ public class elevatorbuttonsmall : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Ride takes one second per floor of distance: from floor 1 to 4, a = 3, so the door opens
-    /// after 3 seconds.
+    /// Ride takes one second per floor of distance: from floor 1 to 4, floors = 3, so the door
+    /// opens after 3 seconds.
     /// </summary>
     public void golevel()
     {
-        int a = Mathf.Abs(nowlevel - level);
+        int floors = Mathf.Abs(nowlevel - level);
 
         if (inputbutton)
         {
@@ -236,7 +236,7 @@ public class elevatorbuttonsmall : MonoBehaviour {
             floor4ButtonLight.SetActive(true);
             doortrue = false;
 
-            if (time >a)
+            if (time >floors)
             {
                 doorAnimator.SetInteger("change", 1);
 

@@ -8,7 +8,7 @@ using UnityEngine;
 public class playerchangeway : MonoBehaviour
 {
 
-	private Playeritemeffect pla;
+	private Playeritemeffect playeritem;
 	public somethingactive some;
 	public somethingactive some2;
 	public elevatorbuttonsmall elevatorPanel;
@@ -53,7 +53,7 @@ public class playerchangeway : MonoBehaviour
 
 	void Start ()
 	{
-		pla = GetComponent<Playeritemeffect> ();
+		playeritem = GetComponent<Playeritemeffect> ();
 		// A missing key reads as 0, which matches no branch in startway, so the player keeps its
 		// scene position.
 		way = PlayerPrefs.GetInt ("way");
@@ -67,8 +67,8 @@ public class playerchangeway : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		key1 ();
-		key2 ();
+		checklockdoor ();
+		checklockdoor2 ();
 	}
 
 
@@ -86,7 +86,7 @@ public class playerchangeway : MonoBehaviour
 			// With the crowbar, holding U or tapping use works only while "door3out" is still
 			// active. usePressed is not cleared here, and the sound repeats each step while U is
 			// held.
-			if (Input.GetKey (KeyCode.U) && pla.hasCrowbar || other.name == "toilet1out" && GameObject.Find ("door3out") && player .usePressed && pla .hasCrowbar) {
+			if (Input.GetKey (KeyCode.U) && playeritem.hasCrowbar || other.name == "toilet1out" && GameObject.Find ("door3out") && player .usePressed && playeritem .hasCrowbar) {
 				AudioSource.PlayClipAtPoint (peng, transform.position);
 				GameObject.Find ("door3out").SetActive (false);
 			} else {
@@ -105,8 +105,8 @@ public class playerchangeway : MonoBehaviour
 
 			if (Input.GetKeyDown (KeyCode.W) || player .upPressed ) {
 				player .upPressed = false ;
-				// Coming back down the stairs unlocks door1out for this frame. key1 runs each
-				// Update and sets lockdoor again while its condition holds.
+				// Coming back down the stairs unlocks door1out for this frame. checklockdoor runs
+				// each Update and sets lockdoor again while its condition holds.
 				lockdoor = false;
 				AudioSource.PlayClipAtPoint (acstairs, transform.position);
 				transform.position = doorside1.transform.position;
@@ -337,7 +337,7 @@ public class playerchangeway : MonoBehaviour
 			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
-				if (pla.card101) {
+				if (playeritem.card101) {
 					transform.position = GameObject.Find ("gatehousedoor").transform.position;
 				}
 			}
@@ -354,7 +354,7 @@ public class playerchangeway : MonoBehaviour
 			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
-				if (pla.card302) {
+				if (playeritem.card302) {
 					transform.position = GameObject.Find ("room302side").transform.position;
 				}
 			}
@@ -363,7 +363,7 @@ public class playerchangeway : MonoBehaviour
 			if (Input.GetKeyDown (KeyCode.W) || player .upPressed) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
-				if (pla.card302) {
+				if (playeritem.card302) {
 					transform.position = GameObject.Find ("room302out").transform.position;
 				}
 			}
@@ -374,7 +374,7 @@ public class playerchangeway : MonoBehaviour
 			if (Input.GetKeyDown (KeyCode.W)|| player .upPressed ) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
-				if (pla.card101) {
+				if (playeritem.card101) {
 					transform.position = GameObject.Find ("room201side").transform.position;
 				}
 			}
@@ -383,7 +383,7 @@ public class playerchangeway : MonoBehaviour
 			if (Input.GetKeyDown (KeyCode.W)|| player .upPressed ) {
 				player .upPressed = false ;
 				AudioSource.PlayClipAtPoint (acdoor, transform.position);
-				if (pla.card101) {
+				if (playeritem.card101) {
 					transform.position = GameObject.Find ("room201out").transform.position;
 				}
 			}
@@ -408,17 +408,17 @@ public class playerchangeway : MonoBehaviour
 	/// lockdoor is true only while the player has key1 and an "enemy1(Clone)" exists. It is
 	/// rewritten every frame, so the stair and toilet unlocks last one frame only.
 	/// </summary>
-	void key1 ()
+	void checklockdoor ()
 	{
-		if (pla.hasKey1 && GameObject.Find ("enemy1(Clone)") != null) {
+		if (playeritem.hasKey1 && GameObject.Find ("enemy1(Clone)") != null) {
 			lockdoor = true;
 		} else {
 			lockdoor = false;
 		}
 	}
-	void key2 ()
+	void checklockdoor2 ()
 	{
-		if (pla.hasCrowbar && GameObject.Find ("crowbar") != null) {
+		if (playeritem.hasCrowbar && GameObject.Find ("crowbar") != null) {
 			lockdoor2 = true;
 		} else {
 			lockdoor2 = false;

@@ -103,10 +103,10 @@ public class playeritem2 : MonoBehaviour
             // with a null check.
             Destroy(GameObject.Find("门_0"));
         }
-        // Order matters: Flahlight may flip eleclight before Darklight reads it to choose the
+        // Order matters: Flashlight may flip eleclight before Darklight reads it to choose the
         // walking speed in the same frame.
         Eleclight();
-        Flahlight();
+        Flashlight();
         Darklight();
         DestroySomething();
     }
@@ -246,7 +246,7 @@ public class playeritem2 : MonoBehaviour
             elecliglef.SetActive(false);
         }
     }
-    void Flahlight()
+    void Flashlight()
     {
         if (flashlight == true)
         {

@@ -22,7 +22,7 @@ public class remind : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        ITactive();
+        KeepTextFacing();
     }
 
     private void OnTriggerEnter(Collider other)
@@ -41,7 +41,7 @@ public class remind : MonoBehaviour
             talk.text = string.Empty;
         }
     }
-        private void ITactive()
+        private void KeepTextFacing()
     {
 
         // Applies this object's own x scale to the text once per facing change, so the text stays

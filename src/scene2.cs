@@ -13,7 +13,7 @@ public class scene2 : MonoBehaviour
     }
     void Update()
     {
-        Roomtrue();
+        UpdateRoomAlpha();
     }
     private void OnTriggerEnter(Collider other)
     {
@@ -48,7 +48,7 @@ public class scene2 : MonoBehaviour
             player.dark = true;
         }
     }
-    void Roomtrue()
+    void UpdateRoomAlpha()
     {
         if (roomtrue == true)
         {

@@ -10,7 +10,7 @@ public class sence : MonoBehaviour
     }
     void Update()
     {
-        Roomtrue();
+        UpdateRoomAlpha();
     }
     private void OnTriggerEnter(Collider other)
     {
@@ -33,7 +33,7 @@ public class sence : MonoBehaviour
             roomtrue = true;
         }
     }
-    void Roomtrue()
+    void UpdateRoomAlpha()
     {
         if (roomtrue == true)
         {

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class story2o1 : MonoBehaviour
 {
-    GameObject car_;
+    GameObject car;
     public bool ready;
     public player2 player;
     public GameObject black;
@@ -29,7 +29,7 @@ public class story2o1 : MonoBehaviour
         }
         // Find has to run before the car is deactivated, because Find does not return inactive
         // objects.
-        car_ = GameObject.Find("CARa");
+        car = GameObject.Find("CARa");
         if (ready==true)
         {
             BackgroundMusic.volume = 0;
@@ -40,7 +40,7 @@ public class story2o1 : MonoBehaviour
         else
         {
             BackgroundMusic.volume = 0.06f;
-            car_.SetActive(false);
+            car.SetActive(false);
             camera1.SetActive(false);
             camera0.SetActive(true);
         }

@@ -126,7 +126,7 @@ public class PlayerTests
     {
         Fresh();
         player p = Hero(true);
-        var pla = p.GetComponent<Playeritemeffect>();
+        var playeritem = p.GetComponent<Playeritemeffect>();
         var way = p.GetComponent<playerchangeway>();
         Make("stairsside1", collider: true);
         way.doorout1 = Make("doorout1", 10);
@@ -138,7 +138,7 @@ public class PlayerTests
         Make("gatehousedoor", 40, collider: true);
         way.buideout1 = Make("buideout1", 50, collider: true);
         way.buideside1 = Make("buideside1", 60, collider: true);
-        pla.hasKey1 = true;
+        playeritem.hasKey1 = true;
         GameObject enemy = Make("enemy1(Clone)");
         Host.Frame();
         Host.Frame("w");
@@ -154,7 +154,7 @@ public class PlayerTests
         Host.Frame();
         Host.Frame("w");
         Assert.Equal(30, X(p));
-        pla.card101 = true;
+        playeritem.card101 = true;
         Host.Frame();
         Host.Frame("w");
         Host.Frames(2);
