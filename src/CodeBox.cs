@@ -24,7 +24,6 @@ public class CodeBox : MonoBehaviour
     public UnityEngine.UI.Text ThirdDigitText;
     public UnityEngine.UI.Text FourthDigitText;
 
-    Ray l;
     RaycastHit hit;
 
     public bool LockBox = true;

@@ -12,7 +12,6 @@ public class dropsomething : MonoBehaviour {
     public bool onetime = true;
 
     private int one=1;
-    private player player;
 
 	// Use this for initialization
 	void Start () {

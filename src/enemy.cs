@@ -21,7 +21,6 @@ public class enemy : MonoBehaviour
 	public GameObject walkvoid;
 	public elevatorbuttonsmall elevatorButtons;
 	public bool right = true;
-	private bool once = true;
 	public bool fliptrue;
 
 	// Use this for initialization

@@ -8,7 +8,6 @@ public class playerdead : MonoBehaviour {
     public float speed;
     public bool direction=true;
     private Animator animator;
-    private float timeb;
     public Camera Camera1;
     public bool LeftPressed;
     public bool RightPressed;

@@ -10,7 +10,6 @@ public class remind : MonoBehaviour
         public player2 player;
     public Text talk;
         public bool direction = true;
-        Rigidbody rig;
     private void OnDestroy()
     {}
     // Start is called before the first frame update
