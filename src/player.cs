@@ -234,7 +234,7 @@ public class player : MonoBehaviour
 						timeb = 0.3f;
 					}
 				} else {
-					adpic.transform.rotation = Quaternion.Euler (0, 0, 0);
+					adpic.transform.rotation = Quaternion.identity;
 					usePressed = false;
 					upPressed = false;
 					pickPressed = false;
@@ -249,7 +249,7 @@ public class player : MonoBehaviour
 
 			}
 		} else {
-			adpic.transform.rotation = Quaternion.Euler (0, 0, 0);
+			adpic.transform.rotation = Quaternion.identity;
 			usePressed = false;
 			upPressed = false;
 			pickPressed = false;
@@ -296,7 +296,7 @@ public class player : MonoBehaviour
 						leftPressed = false;
 						adpic.transform.rotation = Quaternion.Euler (0, -10f, 0);
 					} else {
-						adpic.transform.rotation = Quaternion.Euler (0, 0, 0);
+						adpic.transform.rotation = Quaternion.identity;
 					}
 					Debug.DrawLine (ray.origin, hit.point, Color.red);
 					

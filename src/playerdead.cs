@@ -40,7 +40,7 @@ public class playerdead : MonoBehaviour {
             {
                 animator.SetInteger("walk",1);
             }
-            transform.Translate(new Vector3(-1,0,0) * Time.deltaTime * speed);
+            transform.Translate(Vector3.left * Time.deltaTime * speed);
             if(direction==true)
             {
                 Flip();
@@ -59,7 +59,7 @@ public class playerdead : MonoBehaviour {
             }
             // The right branch runs after the left one, so holding both keys moves both ways and
             // the sprite flips twice.
-            transform.Translate(new Vector3(1, 0, 0) * Time.deltaTime * speed);
+            transform.Translate(Vector3.right * Time.deltaTime * speed);
             if (direction == false)
             {
                 Flip();
@@ -140,7 +140,7 @@ public class playerdead : MonoBehaviour {
                     }
                     else
                     {
-                        adpic.transform.rotation = Quaternion.Euler(0, 0, 0);
+                        adpic.transform.rotation = Quaternion.identity;
                     }
                     // Up and use flags stay set until a touch misses or all fingers lift; nothing
                     // else clears them here.
@@ -156,7 +156,7 @@ public class playerdead : MonoBehaviour {
                 }
                 else
                 {
-                    adpic.transform.rotation = Quaternion.Euler(0, 0, 0);
+                    adpic.transform.rotation = Quaternion.identity;
                     UsePressed = false;
                     UpPressed = false;
                     ItemPressed = false;
@@ -206,7 +206,7 @@ public class playerdead : MonoBehaviour {
         }
         else
         {
-            adpic.transform.rotation = Quaternion.Euler(0, 0, 0);
+            adpic.transform.rotation = Quaternion.identity;
             UsePressed = false;
             UpPressed = false;
             ItemPressed = false;

@@ -138,8 +138,7 @@ public class playeritem2 : MonoBehaviour
             }
             // Throws if Box_0 is absent from the loaded scene. Clearing LockBox makes CodeBox show
             // the open sprite.
-            CodeBox codeBox = GameObject.Find("Box_0").GetComponent<CodeBox>();
-            codeBox.LockBox = false;
+            GameObject.Find("Box_0").GetComponent<CodeBox>().LockBox = false;
         }
         if (YelloCube == true)
         {
@@ -181,8 +180,7 @@ public class playeritem2 : MonoBehaviour
             }
             // Throws if storyCPC_0 is missing. Setting story to 2 makes story2o3 play the
             // dead-guard state instead of the guard scenes.
-            story2o3 story2o3 = GameObject.Find("storyCPC_0").GetComponent<story2o3>();
-            story2o3.story = 2;
+            GameObject.Find("storyCPC_0").GetComponent<story2o3>().story = 2;
         }
         if (match==true)
         {
@@ -410,13 +408,11 @@ public class playeritem2 : MonoBehaviour
     {
         if (other.name == "Box_0")
         {
-            CodeBox codeBox = GameObject.Find("Box_0").GetComponent<CodeBox>();
-            codeBox.ThisActive = false;
+            GameObject.Find("Box_0").GetComponent<CodeBox>().ThisActive = false;
         }
         if (other.name == "日记本？")
         {
-            story2oDataNote story2oDataNote = GameObject.Find("日记本？").GetComponent<story2oDataNote>();
-            story2oDataNote.ThisActive = false;
+            GameObject.Find("日记本？").GetComponent<story2oDataNote>().ThisActive = false;
         }
     }
 }

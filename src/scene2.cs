@@ -9,7 +9,7 @@ public class scene2 : MonoBehaviour
     {
         player = GameObject.FindWithTag("Player").GetComponent<playeritem2>();
         self = GetComponent<SpriteRenderer>();
-        self.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 0f);
+        self.material.color = new Color(1f, 1f, 1f, 0f);
     }
     void Update()
     {
@@ -52,21 +52,21 @@ public class scene2 : MonoBehaviour
     {
         if (roomtrue == true)
         {
-            Renderer[] thing = GetComponentsInChildren<Renderer>(true);
-            foreach (Renderer R in thing)
+            Renderer[] renderers = GetComponentsInChildren<Renderer>(true);
+            foreach (Renderer child in renderers)
             {
-                R.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 1f);
+                child.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 1f);
             }
-            self.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 1f);
+            self.material.color = new Color(1f, 1f, 1f, 1f);
         }
         if (roomtrue == false)
         {
-            Renderer[] thing = GetComponentsInChildren<Renderer>(true);
-            foreach (Renderer R in thing)
+            Renderer[] renderers = GetComponentsInChildren<Renderer>(true);
+            foreach (Renderer child in renderers)
             {
-                R.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 0f);
+                child.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 0f);
             }
-            self.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 0f);
+            self.material.color = new Color(1f, 1f, 1f, 0f);
         }
     }
 }

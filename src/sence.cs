@@ -6,7 +6,7 @@ public class sence : MonoBehaviour
     void Start()
     {
         self = GetComponent<SpriteRenderer>();
-        self.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 0f);
+        self.material.color = new Color(1f, 1f, 1f, 0f);
     }
     void Update()
     {
@@ -37,21 +37,21 @@ public class sence : MonoBehaviour
     {
         if (roomtrue == true)
         {
-            Renderer[] thing = GetComponentsInChildren<Renderer>(true);
-            foreach (Renderer R in thing)
+            Renderer[] renderers = GetComponentsInChildren<Renderer>(true);
+            foreach (Renderer child in renderers)
             {
-                R.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 1f);
+                child.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 1f);
             }
-            self.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 1f);
+            self.material.color = new Color(1f, 1f, 1f, 1f);
         }
         if (roomtrue == false)
         {
-            Renderer[] thing = GetComponentsInChildren<Renderer>(true);
-            foreach (Renderer R in thing)
+            Renderer[] renderers = GetComponentsInChildren<Renderer>(true);
+            foreach (Renderer child in renderers)
             {
-                R.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 0f);
+                child.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 0f);
             }
-            self.GetComponent<SpriteRenderer>().material.color = new Color(1f, 1f, 1f, 0f);
+            self.material.color = new Color(1f, 1f, 1f, 0f);
         }
     }
 }

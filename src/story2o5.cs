@@ -47,8 +47,7 @@ public class story2o5 : MonoBehaviour
             // if the enemy has no Monster component.
             if (startActive.activeSelf == true)
             {
-                Monster monster = other.GetComponent<Monster>();
-                monster.HuntLevel = 4;
+                other.GetComponent<Monster>().HuntLevel = 4;
             }
         }
     }

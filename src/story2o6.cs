@@ -55,10 +55,10 @@ public class story2o6 : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            playeritem2 player_Item2 = other.GetComponent<playeritem2>();
+            playeritem2 playerItem = other.GetComponent<playeritem2>();
             // Requiring RedCube to be false stops the scene from re-triggering after the crystal
             // has been collected.
-            if (player_Item2.match == true && player_Item2.RedCube==false)
+            if (playerItem.match == true && playerItem.RedCube==false)
             {
                 if (Input.GetKeyDown(KeyCode.U) || GameObject.FindWithTag("Player").GetComponent<player2>().UsePressed == true)
                 {

@@ -16,7 +16,7 @@ public class stringfly : MonoBehaviour {
 	void Update () {
         // Local position is moved toward a world position, so the two only agree when the parent
         // has no offset.
-        transform.localPosition = Vector3.MoveTowards(transform.localPosition, point.transform.position, speed * UnityEngine.Time.deltaTime);
+        transform.localPosition = Vector3.MoveTowards(transform.localPosition, point.transform.position, speed * Time.deltaTime);
 
         if(Input.GetKey(KeyCode.Escape))
         {
